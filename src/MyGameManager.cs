@@ -17,7 +17,7 @@ public class MyGameManager : MonoBehaviour {
 	public int score = 0;
 	public int balls = 5;
 	
-	GameObject aW;
+	GameObject wall;
 	Vector3 aaaGameObject;
 	AudioSource aSource;
 
@@ -28,8 +28,8 @@ public class MyGameManager : MonoBehaviour {
 	[Range (0, 1)]
 	public float golVolume = 1;
 	
-	Vector3 vP;
-	Quaternion vR;
+	Vector3 cameraPosition;
+	Quaternion cameraRotation;
 
 	void Awake () {
 		Application.targetFrameRate = 60;
@@ -50,11 +50,11 @@ public class MyGameManager : MonoBehaviour {
 			MyGUIManager.myGuiManager.SetSC ();
 		} else {
 			// On the start screen the wall is hidden; CReturn shows it again when play begins.
-			aW = FindObjectOfType<Wall> ().gameObject;
-			aW.SetActive (false);
+			wall = FindObjectOfType<Wall> ().gameObject;
+			wall.SetActive (false);
 			
-			vP = Camera.main.transform.localPosition;
-			vR = Camera.main.transform.localRotation;
+			cameraPosition = Camera.main.transform.localPosition;
+			cameraRotation = Camera.main.transform.localRotation;
 		}
 
 
@@ -64,10 +64,10 @@ public class MyGameManager : MonoBehaviour {
 	public void CReturn () {
 		if (!startGame) {
 			// Finds the wall again if the cached reference is missing.
-			if (!aW) {
-				aW = FindObjectOfType<Wall> ().gameObject;
+			if (!wall) {
+				wall = FindObjectOfType<Wall> ().gameObject;
 			}
-			aW.SetActive (true);
+			wall.SetActive (true);
 		}
 	}
 
@@ -80,8 +80,8 @@ public class MyGameManager : MonoBehaviour {
 	}
 
 
-	public void AddScores (int a) {
-		score = score + a;
+	public void AddScores (int points) {
+		score = score + points;
 		MyGUIManager.myGuiManager.SetScores (score);
 	}
 
