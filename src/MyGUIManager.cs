@@ -28,7 +28,7 @@ public class MyGUIManager : MonoBehaviour {
 
 	AudioSource audioSource;
 
-	private List<AudioSource> asList;
+	private List<AudioSource> pausedSources;
 	
 	void Awake () {
 		myGuiManager = this;
@@ -52,10 +52,10 @@ public class MyGUIManager : MonoBehaviour {
 			btnPause.gameObject.SetActive (false);
 			// Only sources playing at this moment are recorded, so Continue resumes just those and
 			// not ones that were already idle.
-			asList = new List<AudioSource> ();
+			pausedSources = new List<AudioSource> ();
 			foreach (AudioSource a in FindObjectsOfType<AudioSource>()) {
 				if (a.isPlaying) {
-					asList.Add (a);
+					pausedSources.Add (a);
 					a.Pause ();
 				}
 
@@ -71,7 +71,7 @@ public class MyGUIManager : MonoBehaviour {
 			Time.timeScale = 1;
 			panelPause.SetActive (false);
 			btnPause.gameObject.SetActive (true);
-			foreach (AudioSource a in asList) {
+			foreach (AudioSource a in pausedSources) {
 				// Skips sources destroyed while paused.
 				if (a) {
 					a.UnPause ();
@@ -95,21 +95,21 @@ public class MyGUIManager : MonoBehaviour {
 		MyGameManager.myGameManager.AddScores (0);
 	}
 
-	public void SetScores (int a) {
-		labelScores.text = FormatTime(a);
+	public void SetScores (int scores) {
+		labelScores.text = FormatScores(scores);
 	}
 
-	public void SetBalls (int a) {
-		labelBalls.text = "Balls: " + a;
+	public void SetBalls (int balls) {
+		labelBalls.text = "Balls: " + balls;
 	}
 
 	public void SetEndScores (int b, int t) {
 		// Game-over pauses playing sources the same way as Pause, then plays goSound so it is not
 		// paused.
-		asList = new List<AudioSource> ();
+		pausedSources = new List<AudioSource> ();
 		foreach (AudioSource a in FindObjectsOfType<AudioSource>()) {
 			if (a.isPlaying) {
-				asList.Add (a);
+				pausedSources.Add (a);
 				a.Pause ();
 			}
 		}
@@ -123,9 +123,9 @@ public class MyGUIManager : MonoBehaviour {
 	/// <summary>
 	/// Only prefixes the value, for example 3 gives "Scores: 3".
 	/// </summary>
-	public string FormatTime(float time)
+	public string FormatScores(float scores)
     {
-			return "Scores: " + time;
+			return "Scores: " + scores;
 		
     }
 }
